@@ -1,0 +1,44 @@
+using System;
+using QBFC10Lib;
+
+
+namespace QB
+{
+	/// <summary>
+	/// Optional wage payroll item; an empty value sends no query and leaves PayrollItemWageRef
+	/// unset.
+	/// </summary>
+	public class QBPayrollItem : QBReferenceElement, QBAddableElement<ITimeTrackingAdd>
+	{
+		public static readonly string NAME = "PayrollItem";
+		public static readonly string QBREFNAME = "PayrollItemWageRef";
+		public override string QBRefName
+		{
+			get { return NAME; }
+		}
+
+		public QBPayrollItem( string reference ) : base( reference )
+		{ }
+
+		public override bool AppendReferenceValidationRequest( IMsgSetRequest toAddTo )
+		{
+			if ( !Reference.Equals( string.Empty ) )
+			{
+				IPayrollItemWageQuery reqItemQuery = toAddTo.AppendPayrollItemWageQueryRq();
+				// Contains match, so a partial payroll item name still passes validation.
+				reqItemQuery.ORListQuery.ListFilter.ORNameFilter.NameFilter.MatchCriterion.SetValue( ENMatchCriterion.mcContains );
+				reqItemQuery.ORListQuery.ListFilter.ORNameFilter.NameFilter.Name.SetValue( Reference );
+				return true;
+			}
+			return false;
+		}
+
+		public void AppendValueToAddRequest( ITimeTrackingAdd toAddTo )
+		{
+			if( !Reference.Equals(string.Empty) )
+			{
+				toAddTo.PayrollItemWageRef.FullName.SetValue( Reference );
+			}
+		}
+	}
+}

@@ -1,0 +1,43 @@
+using System;
+using QBFC10Lib;
+
+
+namespace QB
+{
+	/// <summary>
+	/// Optional class column, named "Class" in errors; it uses a contains name match, the same as
+	/// service items.
+	/// </summary>
+	public class QBProject : QBReferenceElement, QBAddableElement<ITimeTrackingAdd>
+	{
+		public static readonly string NAME = "Class";
+		public static readonly string QBREFNAME = "ClassRef";
+		public override string QBRefName
+		{
+			get { return NAME; }
+		}
+
+		public QBProject( string reference ) : base( reference )
+		{}
+
+		public override bool AppendReferenceValidationRequest( IMsgSetRequest toAddTo )
+		{
+			if ( !Reference.Equals( string.Empty ) )
+			{
+				IClassQuery reqItemQuery = toAddTo.AppendClassQueryRq();
+				reqItemQuery.ORListQuery.ListFilter.ORNameFilter.NameFilter.MatchCriterion.SetValue( ENMatchCriterion.mcContains );
+				reqItemQuery.ORListQuery.ListFilter.ORNameFilter.NameFilter.Name.SetValue( Reference );
+				return true;
+			}
+			return false;
+		}
+
+		public void AppendValueToAddRequest( ITimeTrackingAdd toAddTo )
+		{
+			if ( !Reference.Equals( string.Empty ) )
+			{
+				toAddTo.ClassRef.FullName.SetValue( Reference );
+			}
+		}
+	}
+}
