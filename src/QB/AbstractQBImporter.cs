@@ -37,9 +37,8 @@ namespace QB
 		{
 			if ( session == null )
 			{
-				// Creates the session manager COM object from its class id, and only when no
-				// session is held.
-				session = (QBFC10Lib.QBSessionManager)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("6C9E80E3-B780-4361-A693-5E5C6BDC83A9")));
+				// Creates the session manager only when no session is held.
+				session = new QBSessionManager();
 			}
 			session.OpenConnection(qbAppId, qbAppName);
 			session.BeginSession("", ENOpenMode.omDontCare);

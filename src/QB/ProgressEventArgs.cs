@@ -85,4 +85,9 @@ namespace QB
 
 		public enum statusMsgType { status, error, done, progress }
 	}
+
+	/// <summary>
+	/// Receives progress messages and per-line error reports raised during validation.
+	/// </summary>
+	public delegate void ProgressEventHandler(Object sender, ProgressEventArgs ev);
 }

@@ -61,8 +61,8 @@ namespace QB.Timesheets
 			// character before "TIMEACT".
 			header = header.Substring( 1 );
 			string[] cols = header.Split( new char[] { '\t' } );
-			// The header has 11 names while each data line must have 10 columns, because the data
-			// rows do not carry the leading marker column.
+			// The header has 11 names, and each data line has the same 11 columns, starting with
+			// the TIMEACT marker.
 			string[] expectedCols = new string[] {
 				"TIMEACT",
 				"DATE",

@@ -2,141 +2,165 @@ using System;
 using System.Collections;
 using QBFC10Lib;
 
+#if DEBUG
+using System.Diagnostics;
+#endif
 
-namespace QB.Timesheets
-{
-	class QBTimeTrackingLineItem : QBAddableLine<ITimeTrackingAdd>
-	{
-		private QBDate date;
-		private QBCustomerJob customerJob;
-		private QBUser user;
-		private QBPayrollItem payrollItem;
-		private QBServiceItem serviceItem;
-		private QBDuration duration;
-		private QBProject proj;
-		private QBNotes notes;
-		private QBBillingStatus billStat;
-		public QBDate Date
-		{
-			get { return date; }
-		}
-		public QBCustomerJob CustomerJob
-		{
-			get { return customerJob; }
-		}
-		public QBUser User
-		{
-			get { return user; }
-		}
-		public QBPayrollItem PayrollItem
-		{
-			get { return payrollItem; }
-		}
-		public QBServiceItem ServiceItem
-		{
-			get { return serviceItem; }
-		}
-		public QBDuration Duration
-		{
-			get { return duration; }
-		}
-		public QBProject Project
-		{
-			get { return proj; }
-		}
-		public QBNotes Notes
-		{
-			get { return notes; }
-		}
 
-		public override QBReferenceElement[] References
-		{
-			// Order here is the order in which reference queries are appended; billing status and
-			// notes are left out because they are not references.
-			get { return new QBReferenceElement[] { customerJob, user, payrollItem, serviceItem, proj }; }
-		}
-		public override QBAddableElement<ITimeTrackingAdd>[] Addables
-		{
-			// Every element appends its value in this order; the empty optional ones skip
-			// themselves.
-			get { return new QBAddableElement<ITimeTrackingAdd>[] { date, customerJob, user, payrollItem, serviceItem, duration, proj, notes, billStat}; }
-		}
-		
-		public override Hashtable QBElements
-		{
-			get
-			{
-				Hashtable returnTable = new Hashtable();
-				returnTable[ QBDate.NAME ] = Date;
-				returnTable[ QBCustomerJob.NAME ] = CustomerJob;
-				returnTable[ QBUser.NAME ] = User;
-				returnTable[ QBPayrollItem.NAME ] = PayrollItem;
-				returnTable[ QBServiceItem.NAME ] = ServiceItem;
-				returnTable[ QBProject.NAME ] = Project;
-				returnTable[ QBDuration.NAME ] = Duration;
-				returnTable[ QBNotes.NAME ] = Notes;
-				returnTable[ QBBillingStatus.NAME ] = billStat;
-				return returnTable;
-			}
-		}
+namespace QB.Timesheets {
+    class QBTimeTrackingLineItem : QBAddableLine<ITimeTrackingAdd>, QBTimesheetLineItem {
+        private QBReferenceElement[] references;
+        private QBAddableElement<ITimeTrackingAdd>[] addables;
+        private Hashtable qbElements;
 
-		public QBTimeTrackingLineItem( string inputLine, int lineNumber ) : base( lineNumber )
-		{
-			string[] cols = inputLine.Split( new Char[] { '\t' } );
-			// Exactly 10 tab-separated columns are required, so a trailing tab or a missing column
-			// rejects the whole line.
-			if ( cols.Length != 10 )
-			{
-				throw new QBLineItemException( "line [" + lineNumber + "]", "incorrect number of columns; expected: 10, encountered: " + cols.Length );
-			}
-			for ( int ii = 0; ii < cols.Length; ii++ )
-			{
-				cols[ ii ] = removeQuotes( cols[ ii ] );
-			}
+        private QBDate date;
+        private QBCustomerJob job;
+        private QBUser user;
+        private QBServiceItem serviceItem;
+        private QBPayrollItem payrollItem;
+        private QBDuration duration;
+        private QBProject project;
+        private QBNotes notes;
+        private QBBillingStatus billingStatus;
 
-			// Column 8 is not read, and billing status takes column 9; the constructor stops at
-			// the first element that throws.
-			date = new QBDate( cols[ 0 ] );
-			customerJob = new QBCustomerJob( cols[ 1 ] );
-			user = new QBUser( cols[ 2 ] );
-			payrollItem = new QBPayrollItem( cols[ 3 ] );
-			serviceItem = new QBServiceItem( this, cols[ 4 ] );
-			duration = new QBDuration( cols[ 5 ] );
-			proj = new QBProject( cols[ 6 ] );
-			notes = new QBNotes( cols[ 7 ] );
-			// Uses the trimmed, unquoted values, so a customer made only of spaces counts as empty
-			// here.
-			billStat = new QBBillingStatus( cols[ 9 ], customerJob.ToString(), serviceItem.ToString() );
-		}
+        public override QBReferenceElement[] References {
+            get { return (QBReferenceElement[])references.Clone(); }
+        }
 
-		protected override ITimeTrackingAdd GetAddRequest( IMsgSetRequest toAddTo )
-		{
-			ITimeTrackingAdd returnValue = toAddTo.AppendTimeTrackingAddRq();
-			returnValue.IncludeRetElementList.Add( "TimeTrackingRet/TimeTrackingAddRs/IncludedRetElementList/TimeTrackingAdd" );
-			return returnValue;
-		}
+        public override QBAddableElement<ITimeTrackingAdd>[] Addables {
+            get { return (QBAddableElement<ITimeTrackingAdd>[])addables.Clone(); }
+        }
 
-		public override void AppendAddValidationRequest( IMsgSetRequest toAddTo )
-		{
-			throw new Exception( "not really implemented" );
-		}
+        public override Hashtable QBElements {
+            get { return new Hashtable(qbElements); }
+        }
 
-		public override void CheckAddValidationResponse( IResponse response )
-		{
-			throw new Exception( "not really implemented" );
-		}
+        public DateTime DateTime {
+            get { return this.date.Date; }
+        }
 
-		private string removeQuotes( string toCleanUp )
-		{
-			// Strips one surrounding quote pair, or only the leading quote if there is no closing
-			// one; a value that is just one quote character throws.
-			if ( toCleanUp.StartsWith( "\"" ) )
-			{
-				if ( toCleanUp.EndsWith( "\"" ) )
-					return toCleanUp.Substring( 1, toCleanUp.Length - 2 );
-				return toCleanUp.Substring( 1 );
-			}
-			return toCleanUp;
-		}
-	}
+        public String Date {
+            get { return this.date.ToString(); }
+            set { this.date = new QBDate(value); addAddable(this.date, 0, QBDate.NAME); }
+        }
+        public String Job {
+            get { return this.job.ToString(); }
+            set { this.job = new QBCustomerJob(value); references[0] = this.job; addAddable(this.job, 1, QBCustomerJob.NAME); }
+        }
+        public String User {
+            get { return this.user.ToString(); }
+            set { this.user = new QBUser(value); references[1] = this.user; addAddable(this.user, 2, QBUser.NAME); }
+        }
+        public String ServiceItem {
+            get { return this.serviceItem.ToString(); }
+            set { this.serviceItem = new QBServiceItem(this, value); references[2] = this.serviceItem; addAddable(this.serviceItem, 3, QBServiceItem.NAME); }
+        }
+        public String PayrollItem {
+            get { return this.payrollItem.ToString(); }
+            set { this.payrollItem = new QBPayrollItem(value); references[3] = this.payrollItem; addAddable(this.payrollItem, 4, QBPayrollItem.NAME); }
+        }
+        public String Duration {
+            get { return this.duration.ToString(); }
+            set { this.duration = new QBDuration(value); addAddable(this.duration, 5, QBDuration.NAME); }
+        }
+        public String Project {
+            get { return this.project.ToString(); }
+            set { this.project = new QBProject(value); references[4] = this.project; addAddable(this.project, 6, QBProject.NAME); }
+        }
+        public String Notes {
+            get { return this.notes.ToString(); }
+            set { this.notes = new QBNotes(value); addAddable(this.notes, 7, QBNotes.NAME); }
+        }
+        public Boolean IsBillable {
+            get { return this.billingStatus.ToString().Equals("1"); }
+            set { this.billingStatus = new QBBillingStatus((value ? "1" : "0"), this.Job, this.ServiceItem); addAddable(this.billingStatus, 8, QBBillingStatus.NAME); }
+        }
+
+        private void addAddable(QBAddableElement <ITimeTrackingAdd > addable, int index, String lookupName) {
+            this.addables[index] = addable;
+            this.qbElements.Add(lookupName, addable);
+        }
+
+        public QBTimeTrackingLineItem(String line, int lineNumber)
+            : base(lineNumber) {
+            this.addables = new QBAddableElement<ITimeTrackingAdd>[9];
+            this.references = new QBReferenceElement[5];
+            this.qbElements = new Hashtable();
+            String[] columns = line.Split('\t');
+
+            if (columns.Length != 11) { throw new QBLineItemException("incorrect number of columns; expected: [11], encountered: [" + columns.Length + "]"); }
+            for (int ii = 0; ii < columns.Length; ii++) {
+                columns[ii] = removeQuotes(columns[ii]);
+            }
+
+            CheckTIMEACT(columns[0]);
+            this.Date = columns[1];
+            this.Job = columns[2];
+            this.PayrollItem = columns[5];
+            this.User = columns[3];
+            this.ServiceItem = columns[4];
+            this.Duration = columns[6];
+            this.Project = columns[7];
+            this.Notes = columns[8];
+            CheckXFERTOPAYROLL(columns[9]);
+            this.IsBillable = columns[10].Trim().Equals("1");
+        }
+
+        private static void CheckTIMEACT(String value) {
+            const String expectedValue = "TIMEACT";
+            if (value.Equals(String.Empty)) { throw new QBLineItemException(expectedValue, "required column cannot be empty"); }
+            if (!value.Equals(expectedValue)) { throw new QBLineItemException(expectedValue, "expected: \"" + expectedValue + "\", encountered: \"" + value + "\""); }
+        }
+
+        private static void CheckXFERTOPAYROLL(String value) {
+            const String columnName = "XFERTOPAYROLL";
+            if (value.Equals(String.Empty)) { throw new QBLineItemException(columnName, "required column cannot be empty"); }
+            if (!value.Equals("Y") && !value.Equals("N")) { throw new QBLineItemException(columnName, "expected: \"Y/N\", encountered: \"" + value + "\""); }
+        }
+
+        public override void AppendAddValidationRequest(IMsgSetRequest toAddTo) {
+            ITimeTrackingQuery getIteTrackingLines = toAddTo.AppendTimeTrackingQueryRq();
+            getIteTrackingLines.IncludeRetElementList.Add(QBCustomerJob.QBREFNAME);
+            getIteTrackingLines.IncludeRetElementList.Add(QBServiceItem.QBREFNAME);
+            getIteTrackingLines.IncludeRetElementList.Add(QBProject.QBREFNAME);
+            getIteTrackingLines.IncludeRetElementList.Add(QBPayrollItem.QBREFNAME);
+            getIteTrackingLines.ORTimeTrackingTxnQuery.TimeTrackingTxnFilter.TimeTrackingEntityFilter.ORTimeTrackingEntityFilter.FullNameList.Add(this.User);
+            getIteTrackingLines.ORTimeTrackingTxnQuery.TimeTrackingTxnFilter.ORDateRangeFilter.TxnDateRangeFilter.ORTxnDateRangeFilter.TxnDateFilter.FromTxnDate.SetValue(this.DateTime);
+            getIteTrackingLines.ORTimeTrackingTxnQuery.TimeTrackingTxnFilter.ORDateRangeFilter.TxnDateRangeFilter.ORTxnDateRangeFilter.TxnDateFilter.ToTxnDate.SetValue(this.DateTime);
+        }
+
+        public override void CheckAddValidationResponse(IResponse response) {
+            if (response.StatusCode == 0) {
+                ITimeTrackingRetList entry = (ITimeTrackingRetList)response.Detail;
+                for (int i = 0; i < entry.Count; i++) {
+                    ITimeTrackingRet result = entry.GetAt(i);
+                    String job = result.CustomerRef == null ? "" : result.CustomerRef.FullName.GetValue();
+                    String serviceItem = result.ItemServiceRef == null ? "" : result.ItemServiceRef.FullName.GetValue();
+                    String project = result.ClassRef == null ? "" : result.ClassRef.FullName.GetValue();
+                    String payrollItem = result.PayrollItemWageRef == null ? "" : result.PayrollItemWageRef.FullName.GetValue();
+                    if (this.Job.Equals(job) && this.ServiceItem.Equals(serviceItem) && this.Project.Equals(project) && this.PayrollItem.Equals(payrollItem)) {
+#if DEBUG
+                        Debug.WriteLine(this.User + ", " + job + ", " + serviceItem + ", " + project + ", " + payrollItem);
+#endif
+                        throw new QBValidationException("this line already exists in the QuickBooks system.");
+                    }
+                }
+            }
+        }
+
+        protected override ITimeTrackingAdd GetAddRequest(IMsgSetRequest toAddTo) {
+            return toAddTo.AppendTimeTrackingAddRq();
+        }
+
+        private string removeQuotes(string toCleanUp) {
+            // Strips one surrounding quote pair, or only the leading quote if there is no closing
+            // one; a value that is just one quote character throws.
+            if (toCleanUp.StartsWith("\"")) {
+                if (toCleanUp.EndsWith("\""))
+                    return toCleanUp.Substring(1, toCleanUp.Length - 2);
+                return toCleanUp.Substring(1);
+            }
+            return toCleanUp;
+        }
+    }
 }

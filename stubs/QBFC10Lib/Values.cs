@@ -1,0 +1,233 @@
+// Stand-in for QuickBooks and its SDK (QBFC10Lib): the field, list and response objects that the
+// stand-in hands out, holding the values that the importer sets and reads.
+using System;
+using System.Collections.Generic;
+
+namespace QBFC10Lib
+{
+	class QBValue<T>
+	{
+		private T value;
+
+		public void SetValue(T val)
+		{
+			value = val;
+		}
+
+		public T GetValue()
+		{
+			return value;
+		}
+	}
+
+	class QBStringType : QBValue<string>, IQBStringType
+	{
+	}
+
+	class QBDateType : QBValue<DateTime>, IQBDateType
+	{
+	}
+
+	class QBENMatchCriterionType : QBValue<ENMatchCriterion>, IQBENMatchCriterionType
+	{
+	}
+
+	class QBENBillableStatusType : QBValue<ENBillableStatus>, IQBENBillableStatusType
+	{
+	}
+
+	class QBENUseTimeDataToCreatePaychecksType : QBValue<ENUseTimeDataToCreatePaychecks>, IQBENUseTimeDataToCreatePaychecksType
+	{
+	}
+
+	class QBTimeIntervalType : IQBTimeIntervalType
+	{
+		public TimeSpan Value;
+
+		public void SetValue(short hours, short minutes, short seconds, bool isNegative)
+		{
+			Value = new TimeSpan(hours, minutes, seconds);
+			if (isNegative)
+				Value = Value.Negate();
+		}
+	}
+
+	class QBBaseRef : IQBBaseRef
+	{
+		private QBStringType fullName = new QBStringType();
+
+		public IQBStringType FullName
+		{
+			get { return fullName; }
+		}
+
+		/// <summary>
+		/// A ref to the given full name, or null for an empty one: a record with no such ref.
+		/// </summary>
+		public static IQBBaseRef To(string name)
+		{
+			if (name.Equals(""))
+				return null;
+			QBBaseRef result = new QBBaseRef();
+			result.fullName.SetValue(name);
+			return result;
+		}
+	}
+
+	class BSTRList : RetList<string>, IBSTRList
+	{
+		public void Add(string val)
+		{
+			Items.Add(val);
+		}
+	}
+
+	public class MsgSetAttributes
+	{
+		public ENRqOnError OnError { get; set; }
+	}
+
+	/// <summary>
+	/// A list query's filter, its OR wrapper and its name filter, folded into one object.
+	/// </summary>
+	public class ListFilter
+	{
+		private QBENMatchCriterionType matchCriterion = new QBENMatchCriterionType();
+		private QBStringType name = new QBStringType();
+
+		public ListFilter ORNameFilter
+		{
+			get { return this; }
+		}
+
+		public ListFilter NameFilter
+		{
+			get { return this; }
+		}
+
+		public IQBENMatchCriterionType MatchCriterion
+		{
+			get { return matchCriterion; }
+		}
+
+		public IQBStringType Name
+		{
+			get { return name; }
+		}
+
+		/// <summary>
+		/// Whether the name passes the filter; a filter with no name set lets every name pass.
+		/// </summary>
+		public bool Matches(string fullName)
+		{
+			return name.GetValue() == null
+				|| (matchCriterion.GetValue() == ENMatchCriterion.mcContains && fullName.Contains(name.GetValue()));
+		}
+	}
+
+	/// <summary>
+	/// An employee with their payroll info, folded into one object.
+	/// </summary>
+	public class EmployeeRet
+	{
+		private QBENUseTimeDataToCreatePaychecksType useTimeData = new QBENUseTimeDataToCreatePaychecksType();
+
+		public EmployeeRet(bool usesTimeData)
+		{
+			useTimeData.SetValue(usesTimeData ? ENUseTimeDataToCreatePaychecks.utdtcpUseTimeData : ENUseTimeDataToCreatePaychecks.utdtcpDoNotUseTimeData);
+		}
+
+		public EmployeeRet EmployeePayrollInfo
+		{
+			get { return this; }
+		}
+
+		public IQBENUseTimeDataToCreatePaychecksType UseTimeDataToCreatePaychecks
+		{
+			get { return useTimeData; }
+		}
+	}
+
+	class EntityRet : IOREntityRet
+	{
+		public EmployeeRet EmployeeRet { get; set; }
+	}
+
+	class TimeTrackingRet : ITimeTrackingRet
+	{
+		public IQBBaseRef CustomerRef { get; private set; }
+		public IQBBaseRef ItemServiceRef { get; private set; }
+		public IQBBaseRef ClassRef { get; private set; }
+		public IQBBaseRef PayrollItemWageRef { get; private set; }
+
+		/// <summary>
+		/// The entry as the company file holds it; see CompanyFile.TIMEENTRY.
+		/// </summary>
+		public TimeTrackingRet(string[] entry)
+		{
+			CustomerRef = QBBaseRef.To(entry[3]);
+			ItemServiceRef = QBBaseRef.To(entry[4]);
+			ClassRef = QBBaseRef.To(entry[5]);
+			PayrollItemWageRef = QBBaseRef.To(entry[6]);
+		}
+	}
+
+	class HostRet : IHostRet
+	{
+		public IBSTRList SupportedQBXMLVersionList { get; set; }
+	}
+
+	/// <summary>
+	/// A list read by index, such as the records that a query found, in the company file's order.
+	/// </summary>
+	class RetList<T> : IQBBase
+	{
+		public readonly List<T> Items = new List<T>();
+
+		public int Count
+		{
+			get { return Items.Count; }
+		}
+
+		public T GetAt(int index)
+		{
+			return Items[index];
+		}
+	}
+
+	class OREntityRetList : RetList<IOREntityRet>, IOREntityRetList
+	{
+	}
+
+	class TimeTrackingRetList : RetList<ITimeTrackingRet>, ITimeTrackingRetList
+	{
+	}
+
+	class Response : IResponse
+	{
+		public int StatusCode { get; private set; }
+		public string StatusMessage { get; private set; }
+		public IQBBase Detail { get; private set; }
+
+		public Response(IQBBase detail)
+		{
+			StatusMessage = "Status OK";
+			Detail = detail;
+		}
+
+		public Response(int statusCode, string statusMessage)
+		{
+			StatusCode = statusCode;
+			StatusMessage = statusMessage;
+		}
+	}
+
+	class ResponseList : RetList<IResponse>, IResponseList
+	{
+	}
+
+	class MsgSetResponse : IMsgSetResponse
+	{
+		public IResponseList ResponseList { get; set; }
+	}
+}
