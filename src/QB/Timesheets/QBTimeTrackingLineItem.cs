@@ -78,7 +78,7 @@ namespace QB.Timesheets {
 
         private void addAddable(QBAddableElement <ITimeTrackingAdd > addable, int index, String lookupName) {
             this.addables[index] = addable;
-            this.qbElements.Add(lookupName, addable);
+            this.qbElements[lookupName] = addable;
         }
 
         public QBTimeTrackingLineItem(String line, int lineNumber)
