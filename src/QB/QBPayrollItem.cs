@@ -25,9 +25,8 @@ namespace QB
 			if ( !Reference.Equals( string.Empty ) )
 			{
 				IPayrollItemWageQuery reqItemQuery = toAddTo.AppendPayrollItemWageQueryRq();
-				// Contains match, so a partial payroll item name still passes validation.
-				reqItemQuery.ORListQuery.ListFilter.ORNameFilter.NameFilter.MatchCriterion.SetValue( ENMatchCriterion.mcContains );
-				reqItemQuery.ORListQuery.ListFilter.ORNameFilter.NameFilter.Name.SetValue( Reference );
+				// Matched against the full name list, so a partial name fails validation.
+				reqItemQuery.ORListQuery.FullNameList.Add( Reference );
 				return true;
 			}
 			return false;

@@ -5,7 +5,7 @@ using QBFC10Lib;
 namespace QB
 {
 	/// <summary>
-	/// Optional class column, named "Class" in errors; it uses a contains name match, the same as
+	/// Optional class column, named "Class" in errors; it is matched by full name, the same as
 	/// service items.
 	/// </summary>
 	public class QBProject : QBReferenceElement, QBAddableElement<ITimeTrackingAdd>
@@ -25,8 +25,8 @@ namespace QB
 			if ( !Reference.Equals( string.Empty ) )
 			{
 				IClassQuery reqItemQuery = toAddTo.AppendClassQueryRq();
-				reqItemQuery.ORListQuery.ListFilter.ORNameFilter.NameFilter.MatchCriterion.SetValue( ENMatchCriterion.mcContains );
-				reqItemQuery.ORListQuery.ListFilter.ORNameFilter.NameFilter.Name.SetValue( Reference );
+				// Matched against the full name list, so a partial name fails validation.
+				reqItemQuery.ORListQuery.FullNameList.Add( Reference );
 				return true;
 			}
 			return false;

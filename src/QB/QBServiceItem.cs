@@ -26,10 +26,8 @@ namespace QB
 			if ( !Reference.Equals( string.Empty ) )
 			{
 				IItemServiceQuery reqItemQuery = toAddTo.AppendItemServiceQueryRq();
-				// Contains match, so the query also succeeds when the name is only part of a
-				// longer service item name.
-				reqItemQuery.ORListQuery.ListFilter.ORNameFilter.NameFilter.MatchCriterion.SetValue( ENMatchCriterion.mcContains );
-				reqItemQuery.ORListQuery.ListFilter.ORNameFilter.NameFilter.Name.SetValue( Reference );
+				// Matched against the full name list, so a partial name fails validation.
+				reqItemQuery.ORListQuery.FullNameList.Add( Reference );
 				return true;
 			}
 			return false;

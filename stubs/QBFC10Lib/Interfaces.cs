@@ -74,7 +74,6 @@ namespace QBFC10Lib
 	public interface IORListQuery : IQBBase
 	{
 		IBSTRList FullNameList { get; }
-		ListFilter ListFilter { get; }
 	}
 
 	public interface IOREntityRetList : IQBBase

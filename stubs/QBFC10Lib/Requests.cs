@@ -99,14 +99,13 @@ namespace QBFC10Lib
 	}
 
 	/// <summary>
-	/// A list query: the records of its kinds whose name is in the full-name list, or, when the
-	/// list is empty, whose name passes the name filter. Its detail is the names found.
+	/// A list query: the records of its kinds whose name is in the full-name list. Its detail is
+	/// the names found.
 	/// </summary>
 	class NameQuery : Request, ICustomerQuery, IItemServiceQuery, IPayrollItemWageQuery, IClassQuery, IORListQuery
 	{
 		private string[] kinds;
 		private BSTRList fullNameList = new BSTRList();
-		private ListFilter listFilter = new ListFilter();
 
 		public NameQuery(params string[] kinds)
 		{
@@ -128,15 +127,9 @@ namespace QBFC10Lib
 			get { return fullNameList; }
 		}
 
-		public ListFilter ListFilter
-		{
-			get { return listFilter; }
-		}
-
 		public override IResponse Run(CompanyFile company)
 		{
-			List<string[]> found = company.Records(kinds).FindAll(record =>
-				fullNameList.Count > 0 ? fullNameList.Items.Contains(record[1]) : listFilter.Matches(record[1]));
+			List<string[]> found = company.Records(kinds).FindAll(record => fullNameList.Items.Contains(record[1]));
 			if (found.Count == 0)
 				return new Response(1, "no " + string.Join(" or ", kinds) + " matches the query");
 			return new Response(Detail(found));

@@ -28,10 +28,6 @@ namespace QBFC10Lib
 	{
 	}
 
-	class QBENMatchCriterionType : QBValue<ENMatchCriterion>, IQBENMatchCriterionType
-	{
-	}
-
 	class QBENBillableStatusType : QBValue<ENBillableStatus>, IQBENBillableStatusType
 	{
 	}
@@ -85,44 +81,6 @@ namespace QBFC10Lib
 	public class MsgSetAttributes
 	{
 		public ENRqOnError OnError { get; set; }
-	}
-
-	/// <summary>
-	/// A list query's filter, its OR wrapper and its name filter, folded into one object.
-	/// </summary>
-	public class ListFilter
-	{
-		private QBENMatchCriterionType matchCriterion = new QBENMatchCriterionType();
-		private QBStringType name = new QBStringType();
-
-		public ListFilter ORNameFilter
-		{
-			get { return this; }
-		}
-
-		public ListFilter NameFilter
-		{
-			get { return this; }
-		}
-
-		public IQBENMatchCriterionType MatchCriterion
-		{
-			get { return matchCriterion; }
-		}
-
-		public IQBStringType Name
-		{
-			get { return name; }
-		}
-
-		/// <summary>
-		/// Whether the name passes the filter; a filter with no name set lets every name pass.
-		/// </summary>
-		public bool Matches(string fullName)
-		{
-			return name.GetValue() == null
-				|| (matchCriterion.GetValue() == ENMatchCriterion.mcContains && fullName.Contains(name.GetValue()));
-		}
 	}
 
 	/// <summary>

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using Xunit;
 
 namespace QB.Tests
@@ -110,14 +111,15 @@ namespace QB.Tests
 		[Fact]
 		public void ReportsAnAddThatQuickBooksRefusesOnItsLine()
 		{
-			// A service item named only in part passes validation's contains match.
-			run.Read(GoodLines[0], "TIMEACT\t12/09/2026\tGlobex\tJane Doe\tConsult\t\t2\t\t\tY\t0");
+			run.Read(GoodLines[0], "TIMEACT\t12/09/2026\tGlobex\tJane Doe\tConsulting\t\t2\t\t\tY\t0");
 			Assert.True(run.Importer.ValidateReferences());
+			// The service item is renamed in the company file between validation and import.
+			File.WriteAllText(run.CompanyFile, File.ReadAllText(run.CompanyFile).Replace("\tConsulting", "\tIT Consulting"));
 
 			run.Importer.ExecuteImport();
 
 			Assert.Contains("line [2]", Assert.Single(run.Errors));
-			Assert.Contains("SERVICEITEM named \"Consult\"", run.Errors[0]);
+			Assert.Contains("SERVICEITEM named \"Consulting\"", run.Errors[0]);
 			Assert.Single(run.NewEntries());
 			Assert.Contains("1 out of 2 lines were imported", run.Messages[^1]);
 		}
