@@ -38,9 +38,10 @@ namespace QB
 		public void AppendValueToAddRequest( ITimeTrackingAdd toAddTo )
 		{
 			// Splits decimal hours into hours, minutes and seconds: 1.51 becomes 1 h, 30.6 min,
-			// which gives 30 min 36 s.
+			// which gives 30 min 36 s. The minutes are rounded to the second first, so that 2.3
+			// gives 18 min, not 17 min and 60 s.
 			short hours = (short)this.value;
-			double minutes = ( this.value - hours ) * 60;
+			double minutes = Math.Round( ( this.value - hours ) * 3600 ) / 60;
 			short shortMinutes = (short)minutes;
 			short second = (short)Math.Round( ( minutes - shortMinutes ) * 60 );
 			toAddTo.Duration.SetValue( hours, shortMinutes, second, false );

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using QBFC10Lib;
 
 namespace QB
@@ -75,8 +76,9 @@ namespace QB
 				{
 					versionString = supportedVersionsList.GetAt( i );
 
-					//convert the string value into a major.minor version
-					double currentVersion = Convert.ToDouble( versionString );
+					//convert the string value into a major.minor version; the host writes it with a
+					//decimal point whatever the machine's culture
+					double currentVersion = Convert.ToDouble( versionString, CultureInfo.InvariantCulture );
 
 					//Check to see if it is larger than our largest
 					if ( currentVersion > largestVersion )

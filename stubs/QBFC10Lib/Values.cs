@@ -42,6 +42,8 @@ namespace QBFC10Lib
 
 		public void SetValue(short hours, short minutes, short seconds, bool isNegative)
 		{
+			if (minutes < 0 || minutes > 59 || seconds < 0 || seconds > 59)
+				throw new ArgumentOutOfRangeException(null, "minutes and seconds must lie from 0 to 59: " + minutes + " min " + seconds + " s");
 			Value = new TimeSpan(hours, minutes, seconds);
 			if (isNegative)
 				Value = Value.Negate();

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using Xunit;
 
@@ -9,7 +10,7 @@ namespace QB.Tests
 		private static readonly string[] GoodLines = {
 			"TIMEACT\t12/07/2026\tAcme:Website\tJane Doe\tDesign\tHourly Regular\t6.5\tProjects\tHomepage layout\tY\t1",
 			"TIMEACT\t\"12/07/2026\"\t\t\"Jane Doe\"\t\tHourly Regular\t1.51\tAdmin\t\"Team meeting\"\tY\t0",
-			"TIMEACT\t12/08/2026\tGlobex\tRay Contracting\tConsulting\t\t3\tProjects\tNetwork setup\tN\t1" };
+			"TIMEACT\t12/08/2026\tGlobex\tRay Contracting\tConsulting\t\t2.3\tProjects\tNetwork setup\tN\t1" };
 		private TimesheetRun run = new TimesheetRun();
 
 		[Fact]
@@ -66,6 +67,17 @@ namespace QB.Tests
 
 			Assert.True(run.Importer.ValidateReferences());
 			Assert.Empty(run.Errors);
+			// The host's versions read the same where a comma is the decimal separator.
+			CultureInfo culture = CultureInfo.CurrentCulture;
+			CultureInfo.CurrentCulture = new CultureInfo("fr-FR");
+			try
+			{
+				Assert.True(run.Importer.ValidateReferences());
+			}
+			finally
+			{
+				CultureInfo.CurrentCulture = culture;
+			}
 		}
 
 		[Fact]
@@ -103,7 +115,7 @@ namespace QB.Tests
 			Assert.Equal(new[] {
 				"TIMEENTRY\t2026-12-07\tJane Doe\tAcme:Website\tDesign\tProjects\tHourly Regular\t06:30:00\tHomepage layout\tbsBillable",
 				"TIMEENTRY\t2026-12-07\tJane Doe\t\t\tAdmin\tHourly Regular\t01:30:36\tTeam meeting\tbsNotBillable",
-				"TIMEENTRY\t2026-12-08\tRay Contracting\tGlobex\tConsulting\tProjects\t\t03:00:00\tNetwork setup\tbsBillable" }, run.NewEntries());
+				"TIMEENTRY\t2026-12-08\tRay Contracting\tGlobex\tConsulting\tProjects\t\t02:18:00\tNetwork setup\tbsBillable" }, run.NewEntries());
 			Assert.Equal("Import completed successfully! :-), 3 out of 3 lines were imported.", run.Messages[^1]);
 			Assert.Empty(run.Errors);
 		}
