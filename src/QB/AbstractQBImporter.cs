@@ -52,13 +52,18 @@ namespace QB
 
 		private IMsgSetResponse DoRequest( IMsgSetRequest request )
 		{
-			// The connection is closed and the session dropped after each batch, so the next
-			// GetRequest opens a new one.
-			IMsgSetResponse responses = session.DoRequests( request );
-			session.EndSession();
-			session.CloseConnection();
-			session = null;
-			return responses;
+			// The connection is closed and the session dropped after each batch, even one that
+			// throws, so the next GetRequest opens a new one.
+			try
+			{
+				return session.DoRequests( request );
+			}
+			finally
+			{
+				session.EndSession();
+				session.CloseConnection();
+				session = null;
+			}
 		}
 
 		public bool ValidateReferences()

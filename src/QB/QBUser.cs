@@ -21,7 +21,7 @@ namespace QB
 
 		private static string ReadName( string name )
 		{
-			if ( name.Equals( string.Empty ) )
+			if ( name.Trim().Equals( string.Empty ) )
 			{
 				throw new QBLineItemException( QBUser.NAME, "required column cannot be empty" );
 			}
