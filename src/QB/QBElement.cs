@@ -19,6 +19,6 @@ namespace QB {
         /// charge amount, etc. It could also be a string instance, i.e. account, customer, and vendor names.
         /// </summary>
         /// <returns>the value of this element</returns>
-        new String ToString();
+        String ToString();
     }
 }
