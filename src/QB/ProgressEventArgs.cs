@@ -57,11 +57,11 @@ namespace QB
 		/// <summary>
 		/// ProgressCounter is a count out of scale, not a percentage; for example 3 of 10 lines.
 		/// </summary>
-		public ProgressEventArgs( int percentage, int scale )
+		public ProgressEventArgs( int counter, int scale )
 		{
 			this.Message = "";
 			this.msgType = statusMsgType.progress;
-			this.ProgressCounter = percentage;
+			this.ProgressCounter = counter;
 			this.ProgressScale = scale;
 		}
 		public ProgressEventArgs( string msg, statusMsgType mType, int counter, int scale )

@@ -15,7 +15,7 @@ namespace QB
 		}
 
 
-		protected abstract T GetAddRequest( IMsgSetRequest toAddAo );
+		protected abstract T GetAddRequest( IMsgSetRequest toAddTo );
 		public abstract void AppendAddValidationRequest( IMsgSetRequest toAddTo );
 		public abstract void CheckAddValidationResponse( IResponse response );
 

@@ -23,9 +23,9 @@ namespace QB
 		{
 			if ( !Reference.Equals( string.Empty ) )
 			{
-				ICustomerQuery reqItemQuery = toAddTo.AppendCustomerQueryRq();
+				ICustomerQuery reqCustomerQuery = toAddTo.AppendCustomerQueryRq();
 				// Matched against the full name list, so a partial name fails validation.
-				reqItemQuery.ORCustomerListQuery.FullNameList.Add( Reference );
+				reqCustomerQuery.ORCustomerListQuery.FullNameList.Add( Reference );
 				return true;
 			}
 			return false;

@@ -24,9 +24,9 @@ namespace QB
 		{
 			if ( !Reference.Equals( string.Empty ) )
 			{
-				IClassQuery reqItemQuery = toAddTo.AppendClassQueryRq();
+				IClassQuery reqClassQuery = toAddTo.AppendClassQueryRq();
 				// Matched against the full name list, so a partial name fails validation.
-				reqItemQuery.ORListQuery.FullNameList.Add( Reference );
+				reqClassQuery.ORListQuery.FullNameList.Add( Reference );
 				return true;
 			}
 			return false;

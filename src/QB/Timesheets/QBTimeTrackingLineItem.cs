@@ -119,14 +119,14 @@ namespace QB.Timesheets {
         }
 
         public override void AppendAddValidationRequest(IMsgSetRequest toAddTo) {
-            ITimeTrackingQuery getIteTrackingLines = toAddTo.AppendTimeTrackingQueryRq();
-            getIteTrackingLines.IncludeRetElementList.Add(QBCustomerJob.QBREFNAME);
-            getIteTrackingLines.IncludeRetElementList.Add(QBServiceItem.QBREFNAME);
-            getIteTrackingLines.IncludeRetElementList.Add(QBProject.QBREFNAME);
-            getIteTrackingLines.IncludeRetElementList.Add(QBPayrollItem.QBREFNAME);
-            getIteTrackingLines.ORTimeTrackingTxnQuery.TimeTrackingTxnFilter.TimeTrackingEntityFilter.ORTimeTrackingEntityFilter.FullNameList.Add(this.User);
-            getIteTrackingLines.ORTimeTrackingTxnQuery.TimeTrackingTxnFilter.ORDateRangeFilter.TxnDateRangeFilter.ORTxnDateRangeFilter.TxnDateFilter.FromTxnDate.SetValue(this.DateTime);
-            getIteTrackingLines.ORTimeTrackingTxnQuery.TimeTrackingTxnFilter.ORDateRangeFilter.TxnDateRangeFilter.ORTxnDateRangeFilter.TxnDateFilter.ToTxnDate.SetValue(this.DateTime);
+            ITimeTrackingQuery timeTrackingQuery = toAddTo.AppendTimeTrackingQueryRq();
+            timeTrackingQuery.IncludeRetElementList.Add(QBCustomerJob.QBREFNAME);
+            timeTrackingQuery.IncludeRetElementList.Add(QBServiceItem.QBREFNAME);
+            timeTrackingQuery.IncludeRetElementList.Add(QBProject.QBREFNAME);
+            timeTrackingQuery.IncludeRetElementList.Add(QBPayrollItem.QBREFNAME);
+            timeTrackingQuery.ORTimeTrackingTxnQuery.TimeTrackingTxnFilter.TimeTrackingEntityFilter.ORTimeTrackingEntityFilter.FullNameList.Add(this.User);
+            timeTrackingQuery.ORTimeTrackingTxnQuery.TimeTrackingTxnFilter.ORDateRangeFilter.TxnDateRangeFilter.ORTxnDateRangeFilter.TxnDateFilter.FromTxnDate.SetValue(this.DateTime);
+            timeTrackingQuery.ORTimeTrackingTxnQuery.TimeTrackingTxnFilter.ORDateRangeFilter.TxnDateRangeFilter.ORTxnDateRangeFilter.TxnDateFilter.ToTxnDate.SetValue(this.DateTime);
         }
 
         public override void CheckAddValidationResponse(IResponse response) {
