@@ -42,8 +42,7 @@ namespace QB
 			}
 			session.OpenConnection(qbAppId, qbAppName);
 			session.BeginSession("", ENOpenMode.omDontCare);
-			QBSession qbVersion = new QBSession(session, true);
-			IMsgSetRequest requestSet = qbVersion.requestSet;
+			IMsgSetRequest requestSet = new QBSession(session, true).requestSet;
 			// With roeContinue, a failed request does not stop the rest of the set, so every line
 			// gets its own response.
 			requestSet.Attributes.OnError = ENRqOnError.roeContinue;

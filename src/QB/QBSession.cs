@@ -92,7 +92,6 @@ namespace QB
 
 		public IMsgSetRequest getLatestMsgSetRequest(QBSessionManager sessionManager)
 		{
-			IMsgSetRequest rslt;
 			// This issues a second host query, since the constructor also calls QBFCLatestVersion.
 			double supportedVersion = this.QBFCLatestVersion(sessionManager);
 
@@ -141,9 +140,7 @@ namespace QB
 				minorVersion = 0;	
 			}
 
-			rslt = sessionManager.CreateMsgSetRequest("US", majorVersion, minorVersion);
-
-			return rslt;
+			return sessionManager.CreateMsgSetRequest("US", majorVersion, minorVersion);
 		}
 	}
 }
